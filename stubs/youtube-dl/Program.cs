@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 
 int maxDuration = int.MaxValue, exitCode = 0;
-string template = "%(title)s.%(ext)s";
+string template = null;
 var urls = new System.Collections.Generic.List<string>();
 for (int i = 0; i < args.Length; i++)
 {
@@ -43,7 +43,7 @@ foreach (string url in urls)
         continue;
     }
     // Backslashes are folder separators; a leading one is dropped, as youtube-dl does on Windows.
-    string path = template.Replace("%(title)s", video[1]).Replace("%(ext)s", Path.GetExtension(video[3]).TrimStart('.')).Replace('\\', '/').TrimStart('/');
+    string path = template.Replace("%(ext)s", Path.GetExtension(video[3]).TrimStart('.')).Replace('\\', '/').TrimStart('/');
     if (File.Exists(path))
     {
         Console.WriteLine($"[download] {path} has already been downloaded");
