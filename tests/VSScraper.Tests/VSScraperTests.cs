@@ -31,11 +31,9 @@ namespace VSScraper.Tests
                 "u-alyx\tHalf-Life: Alyx Playthrough\t4000\talyx-long.mp4",
                 "u-alyx-t\tHalf-Life Alyx Trailer\t120\talyx.webm",
                 "u-tetris\tTetris Trailer\t60\ttetris.mp4");
-            foreach (string existing in new[] { "Videos/PC/Doom.mp4", "Videos/PC/Quake.avi" })
-            {
-                Directory.CreateDirectory("Videos/PC");
-                File.WriteAllText(existing, "");
-            }
+            Directory.CreateDirectory("Videos/PC");
+            File.WriteAllText("Videos/PC/Doom.mp4", "");
+            File.WriteAllText("Videos/PC/Quake.avi", "");
         }
 
         private static void Catalogue(params string[] videos)
