@@ -42,6 +42,7 @@ namespace LaunchBox
 
             var list = new ListBox { Dock = DockStyle.Fill, SelectionMode = SelectionMode.MultiExtended, DisplayMember = "Title", DataSource = games };
             list.ContextMenuStrip = new ContextMenuStrip();
+            IGame[] Selected() => list.SelectedItems.Cast<IGame>().ToArray();
             // The plug-ins' own references are found among the DLLs in Plugins/ by name.
             Assembly[] dlls = Directory.GetFiles("Plugins", "*.dll").Select(Assembly.LoadFrom).ToArray();
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) => dlls.FirstOrDefault(a => a.GetName().Name == new AssemblyName(e.Name).Name);
@@ -58,13 +59,13 @@ namespace LaunchBox
                     list.ContextMenuStrip.Items.Add(item);
                     list.ContextMenuStrip.Opening += (s, e) =>
                     {
-                        IGame[] selected = list.SelectedItems.Cast<IGame>().ToArray();
+                        IGame[] selected = Selected();
                         item.Enabled = selected.Length == 1 ? plugin.GetIsValidForGame(selected[0])
                             : selected.Length > 1 && plugin.SupportsMultipleGames && plugin.GetIsValidForGames(selected);
                     };
                     item.Click += (s, e) =>
                     {
-                        IGame[] selected = list.SelectedItems.Cast<IGame>().ToArray();
+                        IGame[] selected = Selected();
                         if (selected.Length == 1)
                         {
                             plugin.OnSelected(selected[0]);
