@@ -171,6 +171,7 @@ namespace Vidsnap_Scraper
                 p.StartInfo.CreateNoWindow = true;
                 p.Start();
                 p.WaitForExit();
+                p.Dispose();
             }
 
             // The re-check skips the search when the first attempt already produced a video.
@@ -183,6 +184,7 @@ namespace Vidsnap_Scraper
                 p.StartInfo.CreateNoWindow = true;
                 p.Start();
                 p.WaitForExit();
+                p.Dispose();
             }
 
         }
@@ -223,11 +225,11 @@ namespace Vidsnap_Scraper
 
         /// <summary>
         /// Removes characters Windows forbids in file names, e.g. "Half-Life: Alyx" becomes
-        /// "Half-Life Alyx". A null input throws ArgumentNullException.
+        /// "Half-Life Alyx". A null input, such as a game with no platform set, gives "".
         /// </summary>
         private static string CleanInput(string strIn) //sanitize inputs for title/platform download naming.
         {
-            return Regex.Replace(strIn, @"[<>:""/\\|?*]", "");
+            return Regex.Replace(strIn ?? "", @"[<>:""/\\|?*]", "");
         }
 
         private static string StripQuotes(string value) // keeps a value inside its own command line argument.

@@ -34,7 +34,11 @@ namespace Vidsnap_Scraper.Resources
                 listBox1.SelectedItems.ToString();
                 // Ctrl+C copies all selected titles, one per line. The list allows extended
                 // multi-selection.
-                Clipboard.SetText(String.Join(Environment.NewLine,  listBox1.SelectedItems.OfType<string>()));
+                // With nothing selected there is nothing to copy: SetText refuses an empty string.
+                if (listBox1.SelectedItems.Count > 0)
+                {
+                    Clipboard.SetText(String.Join(Environment.NewLine,  listBox1.SelectedItems.OfType<string>()));
+                }
             }
         }
     }

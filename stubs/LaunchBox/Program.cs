@@ -20,7 +20,7 @@ namespace LaunchBox
         // The first file in Videos/<Platform>/ named after the title, without the characters Windows forbids in file names.
         public string GetVideoPath()
         {
-            string folder = Path.Combine("Videos", Clean(Platform));
+            string folder = Path.Combine("Videos", Clean(Platform ?? ""));
             return Directory.Exists(folder) ? Directory.EnumerateFiles(folder).FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Clean(Title)) : null;
         }
 
@@ -35,9 +35,9 @@ namespace LaunchBox
         [STAThread]
         static void Main(string[] args)
         {
-            // Games file: one game a line, Title<TAB>Platform<TAB>Video URL.
+            // Games file: one game a line, Title<TAB>Platform<TAB>Video URL; an empty platform is one not set (null).
             Game[] games = File.ReadAllLines(Path.GetFullPath(args[0])).Where(l => l != "").Select(l => l.Split('\t'))
-                .Select(f => new Game { Title = f[0], Platform = f[1], VideoUrl = f.Length > 2 ? f[2] : "" }).ToArray();
+                .Select(f => new Game { Title = f[0], Platform = f[1] != "" ? f[1] : null, VideoUrl = f.Length > 2 ? f[2] : "" }).ToArray();
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
 
             var list = new ListBox { Dock = DockStyle.Fill, SelectionMode = SelectionMode.MultiExtended, DisplayMember = "Title", DataSource = games };

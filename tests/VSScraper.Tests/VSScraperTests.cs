@@ -175,11 +175,23 @@ namespace VSScraper.Tests
         public void DownloadsByUrlThenBySearchAndListsWhatIsMissing()
         {
             List<string> shown = Run(Plugin(), new[] { Game("Sonic", "Sega Genesis", "u-sonic"), Game("Doom", "PC"), Game("Half-Life: Alyx", "Windows", "u-alyx"),
-                Game("Tetris", "Game Boy"), Game("Pong", "Arcade"), Game("Quake", "PC"), Game("Asteroids", "Arcade", "u-unknown") });
+                Game("Tetris", "Game Boy"), Game("Pong", "Arcade"), Game("Quake", "PC"), Game("Asteroids", "Arcade", "u-unknown"), Game("Homebrew", null) });
 
-            Assert.Equal(new[] { "Settings", "Existing_Games:  Doom, Quake", "Results_Form: 3/5 Videos downloaded. Pong, Asteroids" }, shown);
+            Assert.Equal(new[] { "Settings", "Existing_Games:  Doom, Quake", "Results_Form: 3/6 Videos downloaded. Pong, Asteroids, Homebrew" }, shown);
             Assert.Equal(new[] { "Videos/Game Boy/Tetris.mp4", "Videos/Sega Genesis/Sonic.mp4", "Videos/Windows/Half-Life Alyx.webm" },
                 Directory.GetFiles("Videos", "*", SearchOption.AllDirectories).Where(f => !f.Contains("PC")).Select(f => f.Replace('\\', '/')).OrderBy(f => f));
+
+            // Ctrl+C in the results with nothing selected copies nothing.
+            Ui.Send(_ =>
+            {
+                var results = new Results_Form();
+                results.Add_Items(new List<string> { "Pong", "Asteroids" });
+                results.Show();
+                var list = (ListBox)results.Controls["listBox1"];
+                list.ClearSelected();
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Control | Keys.C) });
+                results.Close();
+            }, null);
         }
 
         [Fact]
