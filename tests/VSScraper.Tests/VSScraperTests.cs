@@ -181,7 +181,7 @@ namespace VSScraper.Tests
             Assert.Equal(new[] { "Videos/Game Boy/Tetris.mp4", "Videos/Sega Genesis/Sonic.mp4", "Videos/Windows/Half-Life Alyx.webm" },
                 Directory.GetFiles("Videos", "*", SearchOption.AllDirectories).Where(f => !f.Contains("PC")).Select(f => f.Replace('\\', '/')).OrderBy(f => f));
 
-            // Ctrl+C in the results with nothing selected copies nothing.
+            // Ctrl+C in the results with nothing selected must not throw.
             Ui.Send(_ =>
             {
                 var results = new Results_Form();
