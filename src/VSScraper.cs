@@ -54,9 +54,7 @@ namespace Vidsnap_Scraper
         
         public void OnSelected(IGame selectedGame)
         {
-            IGame[] tempArray = new IGame[] { selectedGame };
-
-            Start(tempArray);
+            Start(new IGame[] { selectedGame });
         }
 
         public void OnSelected(IGame[] selectedGames)
