@@ -31,7 +31,6 @@ namespace Vidsnap_Scraper.Resources
         {
             if (e.Control && e.KeyCode == Keys.C)
             {
-                listBox1.SelectedItems.ToString();
                 // Ctrl+C copies all selected titles, one per line. The list allows extended
                 // multi-selection.
                 // With nothing selected there is nothing to copy: SetText refuses an empty string.
