@@ -27,7 +27,7 @@ namespace Vidsnap_Scraper.Resources
         private void StartClick(object sender, EventArgs e)
         {
             // The control's range is 0 to 864000, which always fits in an int.
-            MaxDuration = (int.Parse(maxDuration.Text));
+            MaxDuration = int.Parse(maxDuration.Text);
             OkToRun = true;
             // GetMissing is set only here and is never reset in the constructor.
             GetMissing = checkBox1.Checked;
